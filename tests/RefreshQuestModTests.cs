@@ -74,5 +74,6 @@ public class RefreshQuestModTests
         Press(KeyCode.F5, 4, false);
         Assert.Equal("keydown", lines[0]);
         Assert.Equal(lines, File.ReadAllLines(RefreshQuestMod.LogPath));
+        File.Delete(RefreshQuestMod.LogPath);
     }
 }
