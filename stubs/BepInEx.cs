@@ -79,10 +79,11 @@ namespace BepInEx.Configuration
             string section = null;
             foreach (string line in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
             {
-                string[] parts = line.Trim().Split('=', 2);
-                if (line.Trim().StartsWith("["))
+                string text = line.Trim();
+                string[] parts = text.Split('=', 2);
+                if (text.StartsWith("["))
                 {
-                    section = line.Trim().Trim('[', ']');
+                    section = text.Trim('[', ']');
                 }
                 else if (section == definition.Section && parts.Length == 2 && parts[0].Trim() == definition.Key)
                 {
