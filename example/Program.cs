@@ -16,7 +16,6 @@ UiSingletonPrefab<BountyHunterUI>.Showing = true;
 GTSingleton<BountyHunterManager>.Instance = manager;
 UiSingletonPrefab<UIAuctionEntrance>.Instance = auction;
 UiSingletonPrefab<UIAuctionEntrance>.Showing = true;
-// Item 10 has no item data.
 for (int id = 1; id <= 10; id++)
 {
     AuctionManager.Instance.Config.Items.Add(id);
@@ -26,6 +25,7 @@ new RefreshQuestMod().Load();
 string line;
 while ((line = Console.ReadLine()) != null)
 {
+    Time.frameCount++;
     Enum.TryParse(line.Trim(), true, out Input.Pressed);
     CanvasScaler.Handle();
     var lots = AuctionManager.Instance.history.LastActivateItems.Select(item => item.TempleteId);

@@ -157,6 +157,7 @@ namespace WulinMod
     public class ModMono : MonoBehaviour
     {
         public static bool finished = true;
+        public static int lastFrame = -1;
 
         internal static GameObject Create(string name)
         {
@@ -173,8 +174,9 @@ namespace WulinMod
         public static void Update()
         {
             // finished blocks a second refresh from starting while one is still running.
-            if (Input.GetKeyDown(RefreshQuestMod.HotKey) && finished) {
+            if (Input.GetKeyDown(RefreshQuestMod.HotKey) && finished && Time.frameCount != lastFrame) {
                 finished = false;
+                lastFrame = Time.frameCount;
                 RefreshQuestMod.log("keydown");
                 RefreshQuestMod.RefreshQuest();
                 // Both refreshes run on each press; each returns early unless its own window is

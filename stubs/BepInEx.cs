@@ -91,7 +91,7 @@ namespace BepInEx.Configuration
                     {
                         entry.Value = (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromInvariantString(parts[1].Trim());
                     }
-                    catch (Exception)
+                    catch
                     {
                         // A value that can't be converted leaves the default.
                     }

@@ -3,7 +3,6 @@ namespace Il2CppInterop.Runtime.Injection
 {
     public static class ClassInjector
     {
-        // Managed classes need no registration here.
         public static void RegisterTypeInIl2Cpp<T>()
         {
         }

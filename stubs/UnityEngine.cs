@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: keys, the pressed key of the current frame, game objects, random
-// numbers and the per-frame CanvasScaler.Handle call.
+// Stand-in for the Unity engine: keys, the frame count and its pressed key, game objects, random
+// numbers and CanvasScaler.Handle.
 using System;
 using System.Runtime.CompilerServices;
 
@@ -12,13 +12,17 @@ namespace UnityEngine
 
     public static class Input
     {
-        // Set by the host to the key that is down in this frame.
         public static KeyCode Pressed;
 
         public static bool GetKeyDown(KeyCode key)
         {
             return key != KeyCode.None && key == Pressed;
         }
+    }
+
+    public static class Time
+    {
+        public static int frameCount;
     }
 
     public class Object

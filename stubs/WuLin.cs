@@ -1,5 +1,4 @@
-// Stand-in for the game: its UI singletons, bounty board, auction and item data. The objects only
-// record what is done to them.
+// Stand-in for the game: its UI singletons, bounty board, auction and item data.
 using System.Collections.Generic;
 using GameData;
 

@@ -24,6 +24,7 @@ public class RefreshQuestModTests
         UiSingletonPrefab<BountyHunterUI>.Showing = showing;
         var manager = GTSingleton<BountyHunterManager>.Instance = new BountyHunterManager();
         Input.Pressed = key;
+        Time.frameCount++;
         CanvasScaler.Handle();
         return manager.Tasks;
     }
@@ -39,6 +40,8 @@ public class RefreshQuestModTests
     public void BoardGetsATaskOnlyWhenShowingWithAFaction()
     {
         Assert.Equal(new[] { 4 }, Press(KeyCode.F5));
+        // A second scaler, same frame.
+        CanvasScaler.Handle();
         Assert.Equal(1, UiSingletonPrefab<BountyHunterUI>.Instance.Redraws);
         Assert.Empty(Press(KeyCode.F5, 0));
         Assert.Empty(Press(KeyCode.F5, 4, false));
