@@ -82,12 +82,12 @@ namespace WulinMod
             BountyHunterUI BHUI = UiSingletonPrefab<BountyHunterUI>.Instance;
             BountyHunterManager BHM = GTSingleton<BountyHunterManager>.Instance;
             if (UiSingletonPrefab<BountyHunterUI>.IsShowing() && BHUI != null && BHM != null) {
-                int BHUI_BountyHunterFactionID = BHUI.BountyHunterFactionID;
-                FactionData BHUI_factionData = BHUI.factionData;
+                int factionID = BHUI.BountyHunterFactionID;
+                FactionData factionData = BHUI.factionData;
                 // A faction id of 0 or missing faction data skips task creation.
-                if (BHUI_factionData != null && BHUI_BountyHunterFactionID != 0)
+                if (factionData != null && factionID != 0)
                 {
-                    BHM.TryCreateTask(BHUI_BountyHunterFactionID, BHUI_factionData);
+                    BHM.TryCreateTask(factionID, factionData);
                     // Redrawn after the new tasks exist so the board shows them.
                     BHUI.UpdateTaskUI();
                 }
