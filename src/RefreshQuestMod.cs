@@ -63,11 +63,11 @@ namespace WulinMod
             {
                 // Update runs as a postfix on every CanvasScaler.Handle call rather than as a
                 // Unity message, which is why it is static.
-                var addMethod = AccessTools.Method(typeof(CanvasScaler), "Handle");
+                var handleMethod = AccessTools.Method(typeof(CanvasScaler), "Handle");
 
-                var targetMethod = AccessTools.Method(typeof(ModMono), "Update");
+                var updateMethod = AccessTools.Method(typeof(ModMono), "Update");
 
-                harmony.Patch(addMethod, postfix: new HarmonyMethod(targetMethod));
+                harmony.Patch(handleMethod, postfix: new HarmonyMethod(updateMethod));
             }
             catch
             {
