@@ -140,9 +140,9 @@ namespace WulinMod
             }
         }
 
-        public static bool isUnique(int ID, Il2CppSystem.Collections.Generic.List<GameItemInstance> lists)
+        public static bool isUnique(int ID, Il2CppSystem.Collections.Generic.List<GameItemInstance> items)
         {
-            foreach (GameItemInstance item in lists)
+            foreach (GameItemInstance item in items)
             {
                 if(item.TempleteId == ID)
                 {
