@@ -37,7 +37,7 @@ namespace WulinMod
 
         public void LoadHotKey()
         {
-            HotKey = (base.Config.Bind<KeyCode>(new ConfigDefinition("Settings", "Refresh Key"), HotKey, new ConfigDescription("The key to refresh quest")).Value);
+            HotKey = base.Config.Bind<KeyCode>(new ConfigDefinition("Settings", "Refresh Key"), HotKey, new ConfigDescription("The key to refresh quest")).Value;
             log(HotKey.ToString());
         }
 
@@ -55,7 +55,7 @@ namespace WulinMod
                 // only logged and loading carries on.
                 ClassInjector.RegisterTypeInIl2Cpp<ModMono>();
             }
-            catch 
+            catch
             {
                 log("FAILED to Register Il2Cpp Type!");
             }
@@ -123,7 +123,7 @@ namespace WulinMod
                             ItemData data = WuLin.GameConfig.Instance.ItemDataScriptObject.GetData(ItemID);
                             if (data != null)
                             {
-                                history.LastActivateItems.Add(new GameItemInstance(data, 1, 1));                              
+                                history.LastActivateItems.Add(new GameItemInstance(data, 1, 1));
                             }
                         }
                     }
